@@ -68,9 +68,10 @@ public static class Scene {
 	/// <summary>One command of the start; false when it is not one.</summary>
 	public static bool Command(string line) {
 		string[] w = line.Trim().Split(' ', 4);
-		GameObject target = w.Length > 1 ? GameObject.Find(w[w[0] == "drop" ? 2 : 1]) : null;
-		if (w.Length > 1 && target == null && w[0] != "tilt" && w[0] != "wait") {
-			Console.WriteLine("no active object " + w[w[0] == "drop" ? 2 : 1]);
+		string targetName = w[0] == "tilt" || w[0] == "wait" ? null : w.ElementAtOrDefault(w[0] == "drop" ? 2 : 1);
+		GameObject target = targetName == null ? null : GameObject.Find(targetName);
+		if (targetName != null && target == null) {
+			Console.WriteLine("no active object " + targetName);
 		} else if (w[0] == "send" && w.Length >= 3) {
 			MethodInfo m = target.GetComponents<MonoBehaviour>().SelectMany(b => b.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
 				.FirstOrDefault(x => x.Name == w[2] && x.GetParameters().Length == 1);
