@@ -20,6 +20,7 @@ public class dataController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		nowConnect = false;
+		loadData();
 	}
 
 	private void saveData() {
@@ -157,6 +158,8 @@ public class dataController : MonoBehaviour {
             }
         }
 
+        gameLoaded = "LoadOK";
+
         if(informatio) {
             GM.coin = 0;
             GM.highscore = 0;
@@ -178,8 +181,6 @@ public class dataController : MonoBehaviour {
             System.DateTime stopTime = System.DateTime.Parse(lastTime);
             System.TimeSpan ts = System.DateTime.Now - stopTime;
         }
-
-        gameLoaded = "LoadOK";
 
 		//デバッガーチェック
 		if (GM.DebugMode) {

@@ -58,7 +58,7 @@ public class CardTests : SceneTest {
 		Transform card = Obj("newCard").transform;
 		Assert.Equal(45f, card.position.y);
 		Assert.Equal(10f, card.localScale.x);
-		int got = System.Array.IndexOf(GM.cardCollection, 1);
+		int got = System.Array.IndexOf(GM.cardCollection, 1, 1);
 		Assert.InRange(got, 1, 50);
 		Assert.Equal("card_lv" + (got / 17 + 1) + "_" + (got % 17 + 1), Get<UISprite>("newCard").spriteName);
 

@@ -13,8 +13,13 @@ public abstract class SceneTest {
 	static readonly Dictionary<FieldInfo, object> first = typeof(GM).GetFields(BindingFlags.Public | BindingFlags.Static).ToDictionary(f => f, f => f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null));
 
 	protected SceneTest() {
-		foreach (KeyValuePair<FieldInfo, object> f in first) f.Key.SetValue(null, f.Value is Array a ? a.Clone() : f.Value);
 		PlayerPrefs.DeleteAll();
+		Restart();
+	}
+
+	/// <summary>A new launch on the saved data: GM as at first launch, the scene built and its first frame run.</summary>
+	protected static void Restart() {
+		foreach (KeyValuePair<FieldInfo, object> f in first) f.Key.SetValue(null, f.Value is Array a ? a.Clone() : f.Value);
 		Input.acceleration = Vector3.zero;
 		Screen.width = 1080;
 		Screen.height = 1920;

@@ -53,6 +53,23 @@ public class ScreenTests : SceneTest {
 	}
 
 	[Fact]
+	public void WebPagePausesAndCloses() {
+		GameObject web = Obj("WebViewController");
+		WebViewObject view = Get<WebViewObject>("WebViewController");
+		Time.timeScale = 0.5f;
+		web.SendMessage("loadUrl", "http://localhost/news");
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(GM.gamePause && Obj("bigCLose").active && view.visible);
+		Assert.Equal("http://localhost/news", view.url);
+		Assert.Equal(216, view.top);
+		Assert.False(Obj("adBanner").active);
+		web.SendMessage("closeWindow");
+		Assert.Equal(0.5f, Time.timeScale);
+		Assert.False(GM.gamePause || Obj("bigCLose").active || view.visible);
+		Assert.True(Obj("adBanner").active);
+	}
+
+	[Fact]
 	public void UiRootTakesManualHeight() {
 		UIRoot root = Get<UIRoot>("NGUIUtilScalableUIRoot");
 		Assert.False(root.automatic);

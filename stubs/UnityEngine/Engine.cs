@@ -24,6 +24,11 @@ namespace UnityEngine {
 			return copy;
 		}
 
+		/// <summary>The components of that type on live, active objects.</summary>
+		public static Object[] FindObjectsOfType(Type type) {
+			return Engine.objects.Where(o => o.active).SelectMany(o => o.components).Where(type.IsInstanceOfType).ToArray();
+		}
+
 		/// <summary>A GameObject leaves the scene, a component its object, at the end of the frame.</summary>
 		public static void Destroy(Object obj) {
 			Engine.doomed.Add(obj);
