@@ -4,14 +4,6 @@ using Xunit;
 
 /// <summary>The field: animals, the zone below it, particles and the tilt.</summary>
 public class FieldTests : SceneTest {
-	static Animal Make(int code, string prefab = "animal") {
-		GameObject go = (GameObject)Object.Instantiate(Scene.Prefab(prefab), Vector3.zero, Quaternion.identity);
-		Animal a = go.GetComponent<Animal>();
-		a.Create(code);
-		Engine.Frame();
-		return a;
-	}
-
 	[Fact]
 	public void KindSetsTextureOffset() {
 		Animal a = Make(110);

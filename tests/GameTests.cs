@@ -49,8 +49,7 @@ public class GameTests : SceneTest {
 		GameObject gc = Obj("gameController");
 		gc.SendMessage("gameStart");
 		Assert.False(Obj("gameOverPanel").active);
-		Animal big = ((GameObject)Object.Instantiate(Scene.Prefab("bigAnimal"), Vector3.zero, Quaternion.identity)).GetComponent<Animal>();
-		big.Create(106);
+		Make(106, "bigAnimal");
 		gc.SendMessage("genarateItems", 105);
 		gc.SendMessage("genarateItems", 105);
 		Engine.Frame();

@@ -27,6 +27,15 @@ public abstract class SceneTest {
 		Engine.Frame();
 	}
 
+	/// <summary>A clone of the prefab with Create(code), started by a frame.</summary>
+	protected static Animal Make(int code, string prefab = "animal") {
+		GameObject go = (GameObject)UnityEngine.Object.Instantiate(Scene.Prefab(prefab), Vector3.zero, Quaternion.identity);
+		Animal a = go.GetComponent<Animal>();
+		a.Create(code);
+		Engine.Frame();
+		return a;
+	}
+
 	/// <summary>The scene object of that name, active or not.</summary>
 	protected static GameObject Obj(string name) {
 		return Engine.objects.First(o => o.name == name);
