@@ -3,7 +3,6 @@ using Xunit;
 
 /// <summary>The start, the saved progress and a round.</summary>
 public class GameTests : SceneTest {
-	static GameObject data { get { return Obj("dataController"); } }
 
 	[Fact]
 	public void StartShowsSavedHighScoreAndCoins() {

@@ -11,7 +11,6 @@ using Xunit;
 public class RankingTests : SceneTest, IDisposable {
 	readonly string proxy = Environment.GetEnvironmentVariable("http_proxy");
 	Process server;
-	static GameObject data { get { return Obj("dataController"); } }
 	static int today { get { return int.Parse(DateTime.Now.ToString("yyyyMMdd")); } }
 
 	/// <summary>The stand-in on a loopback port of its own, with http_proxy pointed at it.</summary>

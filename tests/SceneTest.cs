@@ -41,6 +41,8 @@ public abstract class SceneTest {
 		return Engine.objects.First(o => o.name == name);
 	}
 
+	protected static GameObject data { get { return Obj("dataController"); } }
+
 	protected static T Get<T>(string name) where T : Component {
 		return Obj(name).GetComponent<T>();
 	}
