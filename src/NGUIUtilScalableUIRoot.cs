@@ -6,7 +6,7 @@ public class NGUIUtilScalableUIRoot : MonoBehaviour
 	private UIRoot uiRoot_ ;
 
 	public int manualWidth = 240;
-	public int manualHeight = 320 ;
+	public int manualHeight = 900 ;
 
 	void Awake()
 	{
@@ -19,6 +19,6 @@ public class NGUIUtilScalableUIRoot : MonoBehaviour
 		if (uiRoot_.automatic)
 			uiRoot_.automatic = false ;
 		
-		uiRoot_.manualHeight = 900 ;
+		uiRoot_.manualHeight = manualHeight ;
 	}
 }

@@ -171,7 +171,7 @@ public class cardSelectController : MonoBehaviour {
 	/// index shown must stay below that.
 	/// </summary>
 	string[] textE = { "Coins got from Score 10% UP", "", "", "",//0~3
-		"Time bonus 10% UP when you put animals into the ","No mole","Many big animals","Less big animals","Fever at the start",//4~8
+		"Time bonus 10% UP when you put animals into the hole","No mole","Many big animals","Less big animals","Fever at the start",//4~8
 		"Coins got from Score 20% UP", "Time bonus 10% DOWN","No bomb\nMany big animals","Time bonus 10% DOWN","Time bonus 10% DOWN","Time bonus 10% DOWN","Time bonus 10% DOWN",//9~15
 		"Time bonus 10% DOWN", "", "", "", "", "", "", //16~22
 		"Time bonus 10% UP", "Time bonus 10% UP", "Time bonus 10% UP", "Time bonus 10% UP\nNo mole","Fever at the start","Fever at the start","Fever at the start","No bomb\nNo mole",//23~30

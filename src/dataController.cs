@@ -168,7 +168,7 @@ public class dataController : MonoBehaviour {
             GM.rank1 = 0;
             GM.rank2 = 0;
             GM.rank3 = 0;
-            for( int i=0;i<60;i++ ){
+            for( int i=1;i<60;i++ ){
                 GM.cardCollection[i] = 0; 
             }
             saveData();

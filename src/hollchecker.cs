@@ -68,7 +68,7 @@ public class hollchecker : MonoBehaviour {
 			
 			else{
 			
-				if(GM.MAXTIME > GM.gamePlayTimer+0.5f){
+				if(GM.MAXTIME > GM.gamePlayTimer+cardSelectController.cardData[GM.nowEquipCard,6]){
 					GM.gamePlayTimer +=cardSelectController.cardData[GM.nowEquipCard,6];}
 				else{
 					GM.gamePlayTimer =GM.MAXTIME;

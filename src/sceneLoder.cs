@@ -32,7 +32,7 @@ public class sceneLoder : MonoBehaviour {
 		async = Application.LoadLevelAsync( levelName );
 	    async.allowSceneActivation = false;
 		loadingPanel.active = true;
-		Load();
+		StartCoroutine("Load");
 	}
 	
 	IEnumerator Load() {

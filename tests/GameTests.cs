@@ -39,7 +39,7 @@ public class GameTests : SceneTest {
 		Restart();
 		Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, new[] { GM.coin, GM.highscore, GM.todayhighscore, GM.highmaxcombo, GM.rank1, GM.cardCollection[12] });
 		Assert.Equal(0, PlayerPrefs.GetInt("coin"));
-		Assert.StartsWith("0,0,", PlayerPrefs.GetString("collection"));
+		Assert.StartsWith("1,0,", PlayerPrefs.GetString("collection"));
 	}
 
 	[Fact]
