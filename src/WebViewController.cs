@@ -8,7 +8,7 @@ public class WebViewController:MonoBehaviour{
     void Start(){
 		// Top inset is 20% of screen width; 1080 px wide gives 216.
 		margintop=(int)Mathf.Floor(Screen.width*0.2f);
-        webViewObject=(WebViewObject)GetComponent<WebViewObject>();
+        webViewObject=GetComponent<WebViewObject>();
         webViewObject.SetVisibility(false);
 	}
     public void loadUrl(string url){

@@ -241,7 +241,7 @@ public class cardSelectController : MonoBehaviour {
 			}
 			
 			//ｶｰﾄﾞの経験値ﾊﾞｰ ｶｰﾄﾞの経験値量をparamとして渡す
-			float paramB = ((float)GM.cardExp[GM.nowEquipCard] / (float)GM.MAXEXP ) * 1;
+			float paramB = (float)GM.cardExp[GM.nowEquipCard] / GM.MAXEXP;
 			expbar.transform.localScale = new Vector3(paramB,1,1);
 			
 			//ｶｰﾄﾞ説明文と名前
@@ -271,7 +271,7 @@ public class cardSelectController : MonoBehaviour {
 			UISprite targetCard = equipCard.GetComponent<UISprite> ();
 			// Cards come in groups of 17 per level. For example, index 20 gives "card_lv2_4"
 			// (20/17+1 = 2, 20%17+1 = 4).
-			targetCard.spriteName = "card_" + "lv"+( ((GM.nowEquipCard/17)+1).ToString()) +"_"+(((GM.nowEquipCard%17)+1).ToString());
+			targetCard.spriteName = "card_lv"+( ((GM.nowEquipCard/17)+1).ToString()) +"_"+(((GM.nowEquipCard%17)+1).ToString());
 		
 		}
 
@@ -301,7 +301,7 @@ public class cardSelectController : MonoBehaviour {
 			if(GM.cardCollection[i] == 1){
 				GameObject temp = GameObject.Find((i+1).ToString());
 				UISprite cardSprite = temp.GetComponent<UISprite>();
-				cardSprite.spriteName = "card_" + "lv"+( ((i/17)+1).ToString()) +"_"+(((i%17)+1).ToString());
+				cardSprite.spriteName = "card_lv"+( ((i/17)+1).ToString()) +"_"+(((i%17)+1).ToString());
 			}
 		}
 	}
@@ -375,7 +375,7 @@ public class cardSelectController : MonoBehaviour {
 	//カードの拡大縮小
 	public void viewNewCardDone(){
 		UISprite newGetCard = newCard.GetComponent<UISprite>();
-		newGetCard.spriteName = "card_"+ "lv"+( ((getCardnum/17)+1).ToString()) +"_"+(((getCardnum%17)+1).ToString());
+		newGetCard.spriteName = "card_lv"+( ((getCardnum/17)+1).ToString()) +"_"+(((getCardnum%17)+1).ToString());
 		
 		// The card already sits at y 55, so this move works as a 0.6 s pause before
 		// viewNewCardDone2.

@@ -102,14 +102,14 @@ public class hollchecker : MonoBehaviour {
 			
 				if(other.GetComponent<Animal>().bigAnimal){
 					GC.SendMessage("setScore",10);
-					genarateStarParticle(other.gameObject.transform.localPosition,(int)10);
+					genarateStarParticle(other.gameObject.transform.localPosition,10);
 				}
 				else{
 					GC.SendMessage("setScore",1);
 					if(GM.combo>0){
-						genarateStarParticle(other.gameObject.transform.localPosition,(int)2);
+						genarateStarParticle(other.gameObject.transform.localPosition,2);
 					}else{
-						genarateStarParticle(other.gameObject.transform.localPosition,(int)1);
+						genarateStarParticle(other.gameObject.transform.localPosition,1);
 					}
 				}
 			}
