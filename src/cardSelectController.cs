@@ -385,10 +385,9 @@ public class cardSelectController : MonoBehaviour {
 	//カードの表示
 	public void viewNewCardDone2(){
 		Vector3 bParticlePos = new Vector3(-10f, 45f,-30.6f);
-		GameObject Star;
 		// The particle spawns at a fixed point near the card's final position and is not destroyed
 		// here.
-		Star = Instantiate(bigStarParticle,bParticlePos,Quaternion.identity) as GameObject;
+		Instantiate(bigStarParticle,bParticlePos,Quaternion.identity);
 		
 		AudioSource.PlayClipAtPoint(byuin,transform.position);
 		iTween.MoveTo( newCard, iTween.Hash("y",45f,"scale",2.5f,"time",0.4f,"oncomplete","viewNewCardDone3","oncompletetarget",gameObject, "easetype",iTween.EaseType.easeOutQuad));

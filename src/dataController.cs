@@ -172,7 +172,6 @@ public class dataController : MonoBehaviour {
                 GM.cardCollection[i] = 0; 
             }
             saveData();
-        } else {
         }
 
         //時間確認

@@ -17,8 +17,7 @@ public class sceneLoder : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if( async != null ) {
-			float i=Mathf.FloorToInt( async.progress * 100f );
-			loadPercent.text = i.ToString();
+			loadPercent.text = Mathf.FloorToInt( async.progress * 100f ).ToString();
             if(!sceneChanged) {
                 if (async.progress >= 0.9f){
                     async.allowSceneActivation = true;
