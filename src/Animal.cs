@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Animal : MonoBehaviour {
 
-	private int isItem;
+	private int itemCode;
 	public int animalKind;
 	private Vector2 animalUV;
 	public int animalCount;
@@ -10,10 +10,10 @@ public class Animal : MonoBehaviour {
 	private float animalTimer;
 	private int lvKind;
 	/// <summary>
-	/// Must be called before Start, because Start reads isItem to pick the kind.
+	/// Must be called before Start, because Start reads itemCode to pick the kind.
 	/// </summary>
 	public void Create(int itemkind){
-		isItem =itemkind;
+		itemCode =itemkind;
 	}
 
 	// Use this for initialization
@@ -21,11 +21,11 @@ public class Animal : MonoBehaviour {
 	{
 		animalCount = 0;
 		animalTimer=0.0f;
-		if (isItem !=0){
+		if (itemCode !=0){
 			// Codes above 100 select a kind directly, so 105 gives kind 5.
-			if(isItem>100){
-				animalKind = isItem-100;
-			}else if(isItem == 99){
+			if(itemCode>100){
+				animalKind = itemCode-100;
+			}else if(itemCode == 99){
 				// One in fourteen gives kind 27, only while slot 5 of the equipped card's data is
 				// zero. Otherwise the kind is 17 to 21, since the integer upper bound is
 				// exclusive.
@@ -35,7 +35,7 @@ public class Animal : MonoBehaviour {
 					animalKind = Random.Range(0,5)+17;
 				}
 			}else{
-				animalKind = isItem;
+				animalKind = itemCode;
 			}
 		}else{
 			if(Random.Range(0,3)==1){

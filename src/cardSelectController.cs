@@ -299,8 +299,8 @@ public class cardSelectController : MonoBehaviour {
 		// active objects, so the panel must be active first, which the line above ensures.
 		for(int i = 0; i<51; i++){
 			if(GM.cardCollection[i] == 1){
-				GameObject temp = GameObject.Find((i+1).ToString());
-				UISprite cardSprite = temp.GetComponent<UISprite>();
+				GameObject cardObject = GameObject.Find((i+1).ToString());
+				UISprite cardSprite = cardObject.GetComponent<UISprite>();
 				cardSprite.spriteName = "card_lv"+( ((i/17)+1).ToString()) +"_"+(((i%17)+1).ToString());
 			}
 		}
